@@ -20,9 +20,8 @@ public class Level_Handler : MonoBehaviour
     }
 
     /// <summary>
-    /// Mission values 5, 6 and 7 all go to SelectMission7, so missions 5 and 6 use the mission 7
-    /// spawn points and prefabs. Any other value, including the 0 that PlayerPrefs.GetInt returns
-    /// for a missing key, spawns nothing.
+    /// Each mission value from 1 to 8 goes to its own SelectMission method. Any other value,
+    /// including the 0 that PlayerPrefs.GetInt returns for a missing key, spawns nothing.
     /// </summary>
     public virtual void Handle_Levels()
     {
@@ -45,11 +44,11 @@ public class Level_Handler : MonoBehaviour
         }
         else if (missionTemp == 5)
         {
-            SelectMission7();
+            SelectMission5();
         }
         else if (missionTemp == 6)
         {
-            SelectMission7();
+            SelectMission6();
         }
         else if (missionTemp == 7)
         {
@@ -763,9 +762,8 @@ public class Level_Handler : MonoBehaviour
 
     public virtual void InitialEnemies_M04(int numEnemies)
     {
-        // Shuffled spots cover 0 to 10 while indexes 6 and 9 use fixed spots 13 and 14 and index 0
-        // uses 12, so those never clash; index 3 uses spot 0, which the shuffle can also hand to
-        // another enemy.
+        // Shuffled spots cover 0 to 10 while indexes 6 and 9 use fixed spots 13 and 14, index 0
+        // uses 12 and index 3 uses 11, so those never clash.
         DecimalRandomGenerate(11);
         Debug.Log("Num : " + numEnemies + "Position :" + Mission_04_Positions.Length);
         for (int i = 0; i < numEnemies; i++)
@@ -780,7 +778,7 @@ public class Level_Handler : MonoBehaviour
             }
             else if (i == 3)
             {
-                Instantiate(Prefab_Marine_M4[3], Mission_04_Positions[0].transform.position, Quaternion.identity);
+                Instantiate(Prefab_Marine_M4[3], Mission_04_Positions[11].transform.position, Quaternion.identity);
             }
             else if (i == 6)
             {
