@@ -632,7 +632,8 @@ public class Level_Handler : MonoBehaviour
     /// </summary>
     public virtual void InitialEnemies_M01(int numEnemies)
     {
-        DecimalRandomGenerate(Mission_01_Positions.Length - 1);
+        DecimalRandomGenerate(Mission_01_Positions.Length);
+        int spot = 0;
         for (int i = 0; i < numEnemies; i++)
         {
             if (i == 0)
@@ -663,10 +664,9 @@ public class Level_Handler : MonoBehaviour
             }
             else
             {
-                // Only indexes not routed to a parachute or run spot read randomNumbers, so it
-                // must hold at least numEnemies entries; with Mission_01_Positions of length 6 the
-                // array has 5 entries, and index i = 3 reads randomNumbers[3].
-                Instantiate(Prefab_Marine_M1[i], Mission_01_Positions[randomNumbers[i]].transform.position, Quaternion.identity);
+                // Only indexes not routed to a parachute or run spot read randomNumbers, each the
+                // next entry, so level 8 takes six and Mission_01_Positions needs six entries.
+                Instantiate(Prefab_Marine_M1[i], Mission_01_Positions[randomNumbers[spot++]].transform.position, Quaternion.identity);
             }
         }
     }

@@ -24,8 +24,8 @@ public class Level_HandlerTests
         new() { [0] = ("Positions", 12, 12), [3] = ("Positions", 11, 11), [6] = ("Positions", 10, 10) },
     };
 
-    // The last shuffled spot of each mission; mission 1 shuffles all but the last of its 24 spots.
-    static readonly int[] LastShuffled = { 0, 22, 19, 16, 10, 9, 9, 9, 9 };
+    // The last shuffled spot of each mission; mission 1 shuffles all of its 24 spots.
+    static readonly int[] LastShuffled = { 0, 23, 19, 16, 10, 9, 9, 9, 9 };
 
     static int Count(int mission, int level)
     {
@@ -69,6 +69,19 @@ public class Level_HandlerTests
                 Assert.Equal(spots.Count, spots.Distinct().Count());
             }
         }
+    }
+
+    [Fact]
+    public void Mission_1_level_8_fills_six_positions()
+    {
+        Level_Handler handler = Program.LoadLevel();
+        handler.Mission_01_Positions = handler.Mission_01_Positions.Take(6).ToArray();
+        PlayerPrefs.SetInt("SelectMission", 1);
+        PlayerPrefs.SetInt("SelectLevel", 8);
+        handler.Handle_Levels();
+        List<string> spots = UnityEngine.Object.instantiated.Select(enemy => Program.SpotAt(handler, enemy.position)).ToList();
+        Assert.Equal(6, spots.Count(spot => spot.StartsWith("Mission_01_Positions[")));
+        Assert.Equal(11, spots.Distinct().Count());
     }
 
     [Fact]
