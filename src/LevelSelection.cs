@@ -81,7 +81,7 @@ public class LevelSelection : MonoBehaviour {
 			// frame.
 			bg_Loading.SetActive(true);
 			
-			(GetComponent(typeof(LevelSelection)) as LevelSelection).enabled=false;
+			GetComponent<LevelSelection>().enabled=false;
 		}
 		
 		
@@ -97,7 +97,7 @@ public class LevelSelection : MonoBehaviour {
 				
 				bg_Loading.SetActive(true);
 				
-				(GetComponent(typeof(LevelSelection)) as LevelSelection).enabled=false;
+				GetComponent<LevelSelection>().enabled=false;
 			}
 			
 		}
@@ -111,7 +111,7 @@ public class LevelSelection : MonoBehaviour {
 				
 				bg_Loading.SetActive(true);
 				
-				(GetComponent(typeof(LevelSelection)) as LevelSelection).enabled=false;
+				GetComponent<LevelSelection>().enabled=false;
 			}
 			
 		}
@@ -126,7 +126,7 @@ public class LevelSelection : MonoBehaviour {
 				
 				bg_Loading.SetActive(true);
 				
-				(GetComponent(typeof(LevelSelection)) as LevelSelection).enabled=false;
+				GetComponent<LevelSelection>().enabled=false;
 			}
 			
 		}
@@ -141,7 +141,7 @@ public class LevelSelection : MonoBehaviour {
 				
 				bg_Loading.SetActive(true);
 				
-				(GetComponent(typeof(LevelSelection)) as LevelSelection).enabled=false;
+				GetComponent<LevelSelection>().enabled=false;
 			}
 			
 		}
@@ -156,7 +156,7 @@ public class LevelSelection : MonoBehaviour {
 				
 				bg_Loading.SetActive(true);
 				
-				(GetComponent(typeof(LevelSelection)) as LevelSelection).enabled=false;
+				GetComponent<LevelSelection>().enabled=false;
 			}
 			
 		}
@@ -171,7 +171,7 @@ public class LevelSelection : MonoBehaviour {
 				
 				bg_Loading.SetActive(true);
 				
-				(GetComponent(typeof(LevelSelection)) as LevelSelection).enabled=false;
+				GetComponent<LevelSelection>().enabled=false;
 			}
 			
 		}
@@ -186,7 +186,7 @@ public class LevelSelection : MonoBehaviour {
 				
 				bg_Loading.SetActive(true);
 				
-				(GetComponent(typeof(LevelSelection)) as LevelSelection).enabled=false;
+				GetComponent<LevelSelection>().enabled=false;
 			}
 			
 		}
