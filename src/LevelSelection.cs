@@ -5,14 +5,14 @@ using System;
 //This main functionality of this script is to unlock levels as per the current 
 //level that the player has reached
 
+/// <summary>
+/// Draws the level grid for the mission in Main_Menu.missionNumber. Progress is read from
+/// PlayerPrefs keys "Level_&lt;mission&gt;_&lt;level&gt;", e.g. "Level_3_5" for mission 3,
+/// level 5.
+/// </summary>
 [System.Serializable]
 public class LevelSelection : MonoBehaviour {
 
-	/// <summary>
-	/// Draws the level grid for the mission in Main_Menu.missionNumber. Progress is read from
-	/// PlayerPrefs keys "Level_&lt;mission&gt;_&lt;level&gt;", e.g. "Level_3_5" for mission 3,
-	/// level 5.
-	/// </summary>
 	float originalWidth;
 	float originalHeight;
 	Vector3 scale;
