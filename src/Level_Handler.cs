@@ -888,15 +888,13 @@ public class Level_Handler : MonoBehaviour
     /// </summary>
     public virtual void DecimalRandomGenerate(int genPos)
     {
-        bool doubleValid = true;
         randomNumbers = new int[genPos];
         for (int i = 0; i < randomNumbers.Length; i++)
         {
             bool isDouble = false;
             // Random.Range with int arguments excludes the upper bound, so draws stay inside 0 to
             // genPos - 1 and always index randomNumbers and the position array.
-            int temp = UnityEngine.Random.Range(0, genPos);
-            randomNumbers[i] = temp;
+            randomNumbers[i] = UnityEngine.Random.Range(0, genPos);
             for (int j = 0; j < i; j++)
             {
                 if (randomNumbers[j] == randomNumbers[i])
@@ -907,7 +905,7 @@ public class Level_Handler : MonoBehaviour
             }
             // Stepping i back makes the next pass redraw the same slot, which is how duplicates
             // are rejected without keeping a separate set of used values.
-            if (isDouble == doubleValid)
+            if (isDouble)
                 i--;
         }
     }
