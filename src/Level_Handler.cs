@@ -778,7 +778,7 @@ public class Level_Handler : MonoBehaviour
             }
             else if (i == 3)
             {
-                Instantiate(Prefab_Marine_M4[3], Mission_04_Positions[11].transform.position, Quaternion.identity);
+                Instantiate(Prefab_Marine_M4[i], Mission_04_Positions[11].transform.position, Quaternion.identity);
             }
             else if (i == 6)
             {
