@@ -25,36 +25,36 @@ public class Level_Handler : MonoBehaviour
     /// </summary>
     public virtual void Handle_Levels()
     {
-        int missionTemp = PlayerPrefs.GetInt("SelectMission");
-        if (missionTemp == 1)
+        int selectedMission = PlayerPrefs.GetInt("SelectMission");
+        if (selectedMission == 1)
         {
             SelectMission1();
         }
-        else if (missionTemp == 2)
+        else if (selectedMission == 2)
         {
             SelectMission2();
         }
-        else if (missionTemp == 3)
+        else if (selectedMission == 3)
         {
             SelectMission3();
         }
-        else if (missionTemp == 4)
+        else if (selectedMission == 4)
         {
             SelectMission4();
         }
-        else if (missionTemp == 5)
+        else if (selectedMission == 5)
         {
             SelectMission5();
         }
-        else if (missionTemp == 6)
+        else if (selectedMission == 6)
         {
             SelectMission6();
         }
-        else if (missionTemp == 7)
+        else if (selectedMission == 7)
         {
             SelectMission7();
         }
-        else if (missionTemp == 8)
+        else if (selectedMission == 8)
         {
             SelectMission8();
         }
@@ -66,8 +66,8 @@ public class Level_Handler : MonoBehaviour
     /// </summary>
     public virtual void SelectMission1()
     {
-        int levelTemp = PlayerPrefs.GetInt("SelectLevel");
-        if (levelTemp == 1)
+        int selectedLevel = PlayerPrefs.GetInt("SelectLevel");
+        if (selectedLevel == 1)
         {
             // IsInstantiated lets the spawn run once even if this method is called again, because
             // after spawning the flag stays true and later calls do nothing.
@@ -77,7 +77,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 2)
+        else if (selectedLevel == 2)
         {
             if (!IsInstantiated)
             {
@@ -85,7 +85,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 3)
+        else if (selectedLevel == 3)
         {
             if (!IsInstantiated)
             {
@@ -93,7 +93,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 4)
+        else if (selectedLevel == 4)
         {
             if (!IsInstantiated)
             {
@@ -101,7 +101,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 5)
+        else if (selectedLevel == 5)
         {
             if (!IsInstantiated)
             {
@@ -109,7 +109,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 6)
+        else if (selectedLevel == 6)
         {
             if (!IsInstantiated)
             {
@@ -117,7 +117,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 7)
+        else if (selectedLevel == 7)
         {
             if (!IsInstantiated)
             {
@@ -125,7 +125,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 8)
+        else if (selectedLevel == 8)
         {
             if (!IsInstantiated)
             {
@@ -137,8 +137,8 @@ public class Level_Handler : MonoBehaviour
 
     public virtual void SelectMission2()
     {
-        int levelTemp = PlayerPrefs.GetInt("SelectLevel");
-        if (levelTemp == 1)
+        int selectedLevel = PlayerPrefs.GetInt("SelectLevel");
+        if (selectedLevel == 1)
         {
             if (!IsInstantiated)
             {
@@ -146,7 +146,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 2)
+        else if (selectedLevel == 2)
         {
             if (!IsInstantiated)
             {
@@ -154,7 +154,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 3)
+        else if (selectedLevel == 3)
         {
             if (!IsInstantiated)
             {
@@ -162,7 +162,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 4)
+        else if (selectedLevel == 4)
         {
             if (!IsInstantiated)
             {
@@ -170,7 +170,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 5)
+        else if (selectedLevel == 5)
         {
             if (!IsInstantiated)
             {
@@ -178,7 +178,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 6)
+        else if (selectedLevel == 6)
         {
             if (!IsInstantiated)
             {
@@ -186,7 +186,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 7)
+        else if (selectedLevel == 7)
         {
             if (!IsInstantiated)
             {
@@ -194,7 +194,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 8)
+        else if (selectedLevel == 8)
         {
             if (!IsInstantiated)
             {
@@ -206,8 +206,8 @@ public class Level_Handler : MonoBehaviour
 
     public virtual void SelectMission3()
     {
-        int levelTemp = PlayerPrefs.GetInt("SelectLevel");
-        if (levelTemp == 1)
+        int selectedLevel = PlayerPrefs.GetInt("SelectLevel");
+        if (selectedLevel == 1)
         {
             if (!IsInstantiated)
             {
@@ -215,7 +215,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 2)
+        else if (selectedLevel == 2)
         {
             if (!IsInstantiated)
             {
@@ -226,7 +226,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 3)
+        else if (selectedLevel == 3)
         {
             if (!IsInstantiated)
             {
@@ -234,7 +234,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 4)
+        else if (selectedLevel == 4)
         {
             if (!IsInstantiated)
             {
@@ -242,7 +242,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 5)
+        else if (selectedLevel == 5)
         {
             if (!IsInstantiated)
             {
@@ -250,7 +250,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 6)
+        else if (selectedLevel == 6)
         {
             if (!IsInstantiated)
             {
@@ -258,7 +258,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 7)
+        else if (selectedLevel == 7)
         {
             if (!IsInstantiated)
             {
@@ -266,7 +266,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 8)
+        else if (selectedLevel == 8)
         {
             if (!IsInstantiated)
             {
@@ -278,8 +278,8 @@ public class Level_Handler : MonoBehaviour
 
     public virtual void SelectMission4()
     {
-        int levelTemp = PlayerPrefs.GetInt("SelectLevel");
-        if (levelTemp == 1)
+        int selectedLevel = PlayerPrefs.GetInt("SelectLevel");
+        if (selectedLevel == 1)
         {
             if (!IsInstantiated)
             {
@@ -287,7 +287,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 2)
+        else if (selectedLevel == 2)
         {
             if (!IsInstantiated)
             {
@@ -295,7 +295,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 3)
+        else if (selectedLevel == 3)
         {
             if (!IsInstantiated)
             {
@@ -303,7 +303,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 4)
+        else if (selectedLevel == 4)
         {
             if (!IsInstantiated)
             {
@@ -311,7 +311,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 5)
+        else if (selectedLevel == 5)
         {
             if (!IsInstantiated)
             {
@@ -319,7 +319,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 6)
+        else if (selectedLevel == 6)
         {
             if (!IsInstantiated)
             {
@@ -327,7 +327,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 7)
+        else if (selectedLevel == 7)
         {
             if (!IsInstantiated)
             {
@@ -335,7 +335,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 8)
+        else if (selectedLevel == 8)
         {
             if (!IsInstantiated)
             {
@@ -347,8 +347,8 @@ public class Level_Handler : MonoBehaviour
 
     public virtual void SelectMission5()
     {
-        int levelTemp = PlayerPrefs.GetInt("SelectLevel");
-        if (levelTemp == 1)
+        int selectedLevel = PlayerPrefs.GetInt("SelectLevel");
+        if (selectedLevel == 1)
         {
             if (!IsInstantiated)
             {
@@ -358,7 +358,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 2)
+        else if (selectedLevel == 2)
         {
             if (!IsInstantiated)
             {
@@ -366,7 +366,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 3)
+        else if (selectedLevel == 3)
         {
             if (!IsInstantiated)
             {
@@ -374,7 +374,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 4)
+        else if (selectedLevel == 4)
         {
             if (!IsInstantiated)
             {
@@ -382,7 +382,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 5)
+        else if (selectedLevel == 5)
         {
             if (!IsInstantiated)
             {
@@ -390,7 +390,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 6)
+        else if (selectedLevel == 6)
         {
             if (!IsInstantiated)
             {
@@ -398,7 +398,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 7)
+        else if (selectedLevel == 7)
         {
             if (!IsInstantiated)
             {
@@ -406,7 +406,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 8)
+        else if (selectedLevel == 8)
         {
             if (!IsInstantiated)
             {
@@ -418,8 +418,8 @@ public class Level_Handler : MonoBehaviour
 
     public virtual void SelectMission6()
     {
-        int levelTemp = PlayerPrefs.GetInt("SelectLevel");
-        if (levelTemp == 1)
+        int selectedLevel = PlayerPrefs.GetInt("SelectLevel");
+        if (selectedLevel == 1)
         {
             if (!IsInstantiated)
             {
@@ -427,7 +427,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 2)
+        else if (selectedLevel == 2)
         {
             if (!IsInstantiated)
             {
@@ -435,7 +435,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 3)
+        else if (selectedLevel == 3)
         {
             if (!IsInstantiated)
             {
@@ -443,7 +443,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 4)
+        else if (selectedLevel == 4)
         {
             if (!IsInstantiated)
             {
@@ -451,7 +451,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 5)
+        else if (selectedLevel == 5)
         {
             if (!IsInstantiated)
             {
@@ -459,7 +459,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 6)
+        else if (selectedLevel == 6)
         {
             if (!IsInstantiated)
             {
@@ -467,7 +467,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 7)
+        else if (selectedLevel == 7)
         {
             if (!IsInstantiated)
             {
@@ -475,7 +475,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 8)
+        else if (selectedLevel == 8)
         {
             if (!IsInstantiated)
             {
@@ -487,8 +487,8 @@ public class Level_Handler : MonoBehaviour
 
     public virtual void SelectMission7()
     {
-        int levelTemp = PlayerPrefs.GetInt("SelectLevel");
-        if (levelTemp == 1)
+        int selectedLevel = PlayerPrefs.GetInt("SelectLevel");
+        if (selectedLevel == 1)
         {
             if (!IsInstantiated)
             {
@@ -498,7 +498,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 2)
+        else if (selectedLevel == 2)
         {
             if (!IsInstantiated)
             {
@@ -506,7 +506,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 3)
+        else if (selectedLevel == 3)
         {
             if (!IsInstantiated)
             {
@@ -514,7 +514,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 4)
+        else if (selectedLevel == 4)
         {
             if (!IsInstantiated)
             {
@@ -522,7 +522,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 5)
+        else if (selectedLevel == 5)
         {
             if (!IsInstantiated)
             {
@@ -530,7 +530,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 6)
+        else if (selectedLevel == 6)
         {
             if (!IsInstantiated)
             {
@@ -538,7 +538,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 7)
+        else if (selectedLevel == 7)
         {
             if (!IsInstantiated)
             {
@@ -546,7 +546,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 8)
+        else if (selectedLevel == 8)
         {
             if (!IsInstantiated)
             {
@@ -558,8 +558,8 @@ public class Level_Handler : MonoBehaviour
 
     public virtual void SelectMission8()
     {
-        int levelTemp = PlayerPrefs.GetInt("SelectLevel");
-        if (levelTemp == 1)
+        int selectedLevel = PlayerPrefs.GetInt("SelectLevel");
+        if (selectedLevel == 1)
         {
             if (!IsInstantiated)
             {
@@ -567,7 +567,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 2)
+        else if (selectedLevel == 2)
         {
             if (!IsInstantiated)
             {
@@ -575,7 +575,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 3)
+        else if (selectedLevel == 3)
         {
             if (!IsInstantiated)
             {
@@ -583,7 +583,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 4)
+        else if (selectedLevel == 4)
         {
             if (!IsInstantiated)
             {
@@ -591,7 +591,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 5)
+        else if (selectedLevel == 5)
         {
             if (!IsInstantiated)
             {
@@ -599,7 +599,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 6)
+        else if (selectedLevel == 6)
         {
             if (!IsInstantiated)
             {
@@ -607,7 +607,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 7)
+        else if (selectedLevel == 7)
         {
             if (!IsInstantiated)
             {
@@ -615,7 +615,7 @@ public class Level_Handler : MonoBehaviour
                 IsInstantiated = true;
             }
         }
-        else if (levelTemp == 8)
+        else if (selectedLevel == 8)
         {
             if (!IsInstantiated)
             {
